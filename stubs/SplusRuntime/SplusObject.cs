@@ -52,7 +52,7 @@ public class SplusExecutionContext
 [AttributeUsage(AttributeTargets.Class)]
 public class SplusStructAttribute : Attribute
 {
-    public SplusStructAttribute(int size, bool isNVRAM, bool isGlobal)
+    public SplusStructAttribute(int size, bool first, bool second)
     {
     }
 }
@@ -63,7 +63,7 @@ public class SplusStructureBase
     {
     }
 
-    public void PopulateCustomAttributeList(bool isNVRAM)
+    public void PopulateCustomAttributeList(bool flag)
     {
     }
 }
