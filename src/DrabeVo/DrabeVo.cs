@@ -605,7 +605,9 @@ object KDA_OnSocketReceive_9 ( Object __Info__ )
             } 
         
         __context__.SourceCodeLine = 359;
-        BUFFER__DOLLAR__  .UpdateValue ( Functions.Left( RX__DOLLAR__ ,  (int) ( Functions.Find( "\r" , RX__DOLLAR__ ) ) )  ) ; 
+        while ( Functions.TestForTrue  ( ( Functions.Find( "\r" , RX__DOLLAR__ ))  ) ) 
+        { 
+        BUFFER__DOLLAR__  .UpdateValue ( Functions.Remove( "\r" , RX__DOLLAR__ )  ) ; 
         
         __context__.SourceCodeLine = 361;
         CMD__DOLLAR__  .UpdateValue ( Functions.Remove( " " , BUFFER__DOLLAR__ )  ) ; 
@@ -648,6 +650,7 @@ object KDA_OnSocketReceive_9 ( Object __Info__ )
             PARSEMUTE (  __context__ , (ushort)( CH ), PARAM__DOLLAR__) ; 
             }
         
+        } 
         
     }
     catch(Exception e) { ObjectCatchHandler(e); }

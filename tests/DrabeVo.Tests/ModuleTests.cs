@@ -140,7 +140,7 @@ public sealed class ModuleTests : IDisposable
     }
 
     [Fact]
-    public void RepliesOfZeroVolumeAndOfMuteOnAndOffAreParsed()
+    public void RepliesOfZeroVolumeOfMuteOnAndOffAndSeveralAtOnceAreParsed()
     {
         Tell("VOL CH1 00");
         Tell("MUTE CH1 ON");
@@ -152,6 +152,8 @@ public sealed class ModuleTests : IDisposable
         host.Drive("REFRESH 0");
         host.Drive("REFRESH 1");
         Shows("MUTE_FB", "0", "0", "0", "0");
+        tester.Send(Encoding.ASCII.GetBytes("VOL CH2 05\rVOL CH3 10\r"), new IPEndPoint(IPAddress.Loopback, AmplifierAt.Port));
+        Shows("VOLUME$_FB", " 00 dB", "-05 dB", "-10 dB", "-20 dB");
     }
 
     public void Dispose()
