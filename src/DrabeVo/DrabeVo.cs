@@ -469,7 +469,7 @@ object CHANNEL_OnChange_7 ( Object __EventInfo__ )
         
         ushort CH = 0;
         
-        ushort INP__DOLLAR__ = 0;
+        ushort SOURCE = 0;
         
         ushort STATUS = 0;
         
@@ -480,11 +480,11 @@ object CHANNEL_OnChange_7 ( Object __EventInfo__ )
         __context__.SourceCodeLine = 309;
         CH = (ushort) ( Functions.GetLastModifiedArrayIndex( __eventArgs__ ) ) ; 
         __context__.SourceCodeLine = 310;
-        INP__DOLLAR__ = (ushort) ( CHANNEL[ CH ].UshortValue ) ; 
+        SOURCE = (ushort) ( CHANNEL[ CH ].UshortValue ) ; 
         __context__.SourceCodeLine = 312;
-        Trace( "Source for channel {0:d} has changed to {1:d}", CH , INP__DOLLAR__ ) ; 
+        Trace( "Source for channel {0:d} has changed to {1:d}", CH , SOURCE ) ; 
         __context__.SourceCodeLine = 314;
-        if ( Functions.TestForTrue  ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt (INP__DOLLAR__ < 1) ) || Functions.TestForTrue ( Functions.BoolToInt (INP__DOLLAR__ > 12) ) )  ) ) 
+        if ( Functions.TestForTrue  ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt (SOURCE < 1) ) || Functions.TestForTrue ( Functions.BoolToInt (SOURCE > 12) ) )  ) ) 
             { 
             __context__.SourceCodeLine = 315;
             Trace( "The source must be between 1 and 12") ; 
@@ -493,7 +493,7 @@ object CHANNEL_OnChange_7 ( Object __EventInfo__ )
         else 
             {
             __context__.SourceCodeLine = 317;
-            MakeString ( TX__DOLLAR__ , "INP CH{0:d} {1}", CH , INPUTS__DOLLAR__ [ INP__DOLLAR__ ] ) ; 
+            MakeString ( TX__DOLLAR__ , "INP CH{0:d} {1}", CH , INPUTS__DOLLAR__ [ SOURCE ] ) ; 
             __context__.SourceCodeLine = 318;
             STATUS = (ushort) ( SENDCOMMAND( __context__ , TX__DOLLAR__ ) ) ; 
             __context__.SourceCodeLine = 320;
