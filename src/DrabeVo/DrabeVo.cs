@@ -115,7 +115,7 @@ namespace UserModule_DRABEVO
             
         private CrestronString CONVERTVOLUME (SplusExecutionContext __context__, ushort VOL ) 
             { 
-            short U = 0;
+            short DECIBELS = 0;
             
             short SCALED = 0;
             
@@ -126,11 +126,11 @@ namespace UserModule_DRABEVO
             __context__.SourceCodeLine = 163;
             SCALED = (short) ( (VOL / 100) * Functions.ToSignedInteger( -( 40 ) ) ) ; 
             __context__.SourceCodeLine = 164;
-            U = (short) ( (short)SCALED / (short)655 ) ; 
+            DECIBELS = (short) ( (short)SCALED / (short)655 ) ; 
             __context__.SourceCodeLine = 165;
-            Trace( "scaling volume to {0:d} (range is {1:d})", (short)( (short)U + (short)RANGE .Value), (short)RANGE .Value) ; 
+            Trace( "scaling volume to {0:d} (range is {1:d})", (short)( (short)DECIBELS + (short)RANGE .Value), (short)RANGE .Value) ; 
             __context__.SourceCodeLine = 167;
-            MakeString ( RETURN__DOLLAR__ , "-{0:d2} dB", (short)( U + RANGE .Value ) ) ; 
+            MakeString ( RETURN__DOLLAR__ , "-{0:d2} dB", (short)( DECIBELS + RANGE .Value ) ) ; 
             __context__.SourceCodeLine = 168;
             return ( RETURN__DOLLAR__ ) ; 
             
@@ -533,7 +533,7 @@ object VOLUME_OnChange_8 ( Object __EventInfo__ )
         
         ushort VOL = 0;
         
-        short STATUS = 0;
+        short DECIBELS = 0;
         
         short SCALED = 0;
         
@@ -549,13 +549,13 @@ object VOLUME_OnChange_8 ( Object __EventInfo__ )
         __context__.SourceCodeLine = 340;
         Trace( "scaled: {0:d}", (short)( VOL / 100 * Functions.ToInteger( -( 40 ) ) / 655 )) ; 
         __context__.SourceCodeLine = 341;
-        STATUS = (short) ( SCALED / 655 ) ; 
+        DECIBELS = (short) ( SCALED / 655 ) ; 
         __context__.SourceCodeLine = 342;
-        MakeString ( (CrestronString)VOLUME__DOLLAR___FB [ CH ] , "-{0:d2} dB", (short)( STATUS + RANGE .Value ) ) ; 
+        MakeString ( (CrestronString)VOLUME__DOLLAR___FB [ CH ] , "-{0:d2} dB", (short)( DECIBELS + RANGE .Value ) ) ; 
         __context__.SourceCodeLine = 344;
-        Trace( "scaling volume to {0:d} (range is {1:d})", (short)( STATUS + RANGE .Value), (short)RANGE .Value) ; 
+        Trace( "scaling volume to {0:d} (range is {1:d})", (short)( DECIBELS + RANGE .Value), (short)RANGE .Value) ; 
         __context__.SourceCodeLine = 345;
-        MakeString ( TX__DOLLAR__ , "VOL CH{0:d} {1:d2}", (short)CH , (short)( STATUS + RANGE .Value ) ) ; 
+        MakeString ( TX__DOLLAR__ , "VOL CH{0:d} {1:d2}", (short)CH , (short)( DECIBELS + RANGE .Value ) ) ; 
         __context__.SourceCodeLine = 346;
         SENDCOMMAND (  __context__ , TX__DOLLAR__) ; 
         
