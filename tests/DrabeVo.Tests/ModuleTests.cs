@@ -10,13 +10,13 @@ namespace DrabeVo.Tests;
 
 public sealed class ModuleTests : IDisposable
 {
-    readonly IPEndPoint AmplifierAt = new(IPAddress.Parse("127.0.0.2"), FreePort());
+    readonly IPEndPoint amplifierAt = new(IPAddress.Parse("127.0.0.2"), FreePort());
     readonly ConcurrentQueue<string> received = new();
     readonly Amplifier amplifier;
     readonly UdpClient tester = new(new IPEndPoint(IPAddress.Loopback, 0));
     ModuleHost host;
 
-    public ModuleTests() => amplifier = new Amplifier(AmplifierAt, received.Enqueue);
+    public ModuleTests() => amplifier = new Amplifier(amplifierAt, received.Enqueue);
 
     static ushort FreePort()
     {
@@ -25,7 +25,7 @@ public sealed class ModuleTests : IDisposable
     }
 
     ModuleHost Start(ushort range = 40, string address = "127.0.0.2") =>
-        host = new ModuleHost(address, (ushort)AmplifierAt.Port, range);
+        host = new ModuleHost(address, (ushort)amplifierAt.Port, range);
 
     ModuleHost Enabled(ushort range = 40)
     {
@@ -37,7 +37,7 @@ public sealed class ModuleTests : IDisposable
     // Sets the amplifier's state with its own command, and waits until it has it.
     void Tell(string command)
     {
-        tester.Send(Encoding.ASCII.GetBytes(command + "\r"), AmplifierAt);
+        tester.Send(Encoding.ASCII.GetBytes(command + "\r"), amplifierAt);
         Assert.True(SpinWait.SpinUntil(() => received.Contains(command), 5000), $"the amplifier did not get {command}");
     }
 
@@ -152,7 +152,7 @@ public sealed class ModuleTests : IDisposable
         host.Drive("REFRESH 0");
         host.Drive("REFRESH 1");
         Shows("MUTE_FB", "0", "0", "0", "0");
-        tester.Send(Encoding.ASCII.GetBytes("VOL CH2 05\rVOL CH3 10\r"), new IPEndPoint(IPAddress.Loopback, AmplifierAt.Port));
+        tester.Send(Encoding.ASCII.GetBytes("VOL CH2 05\rVOL CH3 10\r"), new IPEndPoint(IPAddress.Loopback, amplifierAt.Port));
         Shows("VOLUME$_FB", " 00 dB", "-05 dB", "-10 dB", "-20 dB");
     }
 
